@@ -52,7 +52,6 @@ public class ChoseMapScriptTests {
 		Scene.Pass(script, new Vector2(440, 140));
 		Assert.False(script.isLockedShow);
 		Assert.Equal(1, script.location);
-		Scene.Pass(script, null);
 		Assert.Contains(GUI.drawn, drawn => drawn.name == "buttonBackEng");
 	}
 
