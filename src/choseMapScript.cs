@@ -79,9 +79,9 @@ public class choseMapScript : MonoBehaviour {
 		isEnglish = PlayerPrefs.GetInt("isEnglish");
 		// The z values order the GUITextures and GUIText: background at -1, money box at 1, money
 		// text at 5, so higher z draws in front.
-		Vector3 position2 = mainTexture.transform.position;
-		position2.z = -1f;
-		mainTexture.transform.position = position2;
+		Vector3 position = mainTexture.transform.position;
+		position.z = -1f;
+		mainTexture.transform.position = position;
 		mainTexture.pixelInset = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.height);
 		
 		
@@ -91,11 +91,11 @@ public class choseMapScript : MonoBehaviour {
 		// Height follows screen width, not height, so the footer keeps its proportions.
 		footerBottom.pixelInset = new Rect(-Screen.width/2, -Screen.height/2, Screen.width, Screen.width*0.19f);
 
-		position2.z = 1f;
-		money.transform.position = position2;
+		position.z = 1f;
+		money.transform.position = position;
 		money.pixelInset = new Rect(-Screen.width/15.5f, -Screen.height/2.3f, Screen.width/4, Screen.height/13);
-		position2.z = 5f;
-		playerMoneyGUIText.transform.position = position2;
+		position.z = 5f;
+		playerMoneyGUIText.transform.position = position;
 		playerMoneyGUIText.pixelOffset = new Vector2(Screen.width/160.5f, -Screen.height/2.22f);
 		playerMoneyGUIText.fontSize = Screen.height/12;
 		// Read once at start, so money changes made while this screen is open are not shown.
