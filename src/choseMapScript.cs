@@ -570,7 +570,7 @@ public class choseMapScript : MonoBehaviour {
 	/// differs from 3:2.
 	/// </summary>
 	private void AutoResize(float screenWidth, float screenHeight) {
-		Vector3 scale = new Vector3((float)Screen.width / screenWidth, (float)Screen.height / screenHeight, 1.0f);
+		Vector3 scale = new Vector3(Screen.width / screenWidth, Screen.height / screenHeight, 1.0f);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 	}
 }
