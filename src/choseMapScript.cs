@@ -569,8 +569,8 @@ public class choseMapScript : MonoBehaviour {
 	/// separately, so 1280x720 gives 2.667 x 2.25 and stretches the layout when the aspect ratio
 	/// differs from 3:2.
 	/// </summary>
-	private void AutoResize(float screenWidth, float screenHeight) {
-		Vector3 scale = new Vector3(Screen.width / screenWidth, Screen.height / screenHeight, 1.0f);
+	private void AutoResize(float canvasWidth, float canvasHeight) {
+		Vector3 scale = new Vector3(Screen.width / canvasWidth, Screen.height / canvasHeight, 1.0f);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 	}
 }
