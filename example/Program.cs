@@ -1,8 +1,7 @@
 // The start. The scene is not in the project, so this does the engine's part and no more: it
 // creates choseMapScript with its inspector values (blank placeholders named after their fields),
 // calls Start, then runs one OnGUI pass per click and prints what the screen did.
-// Arguments: WIDTHxHEIGHT sets the screen (default 960x640); key=number sets a PlayerPrefs int
-// before Start; each x,y is one click in screen pixels from the top left. No click: one pass.
+// Its arguments are in README.md; with no click it runs one pass.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
